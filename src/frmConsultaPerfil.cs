@@ -293,24 +293,24 @@ namespace MitaTra
 				tDat.Cellpadding = 1;   
 				tDat.Cellspacing = 0;
 				tDat.SetAlignment("Center");
-				tDat.BorderColor = Color.WHITE;
+				tDat.BorderColor = BaseColor.White;
 				
 				// Configura celda de la seccion
 				Cell cSecc = new Cell();
-				cSecc.BackgroundColor = Color.LIGHT_GRAY;
+				cSecc.BackgroundColor = BaseColor.LightGray;
 				cSecc.VerticalAlignment = Element.ALIGN_MIDDLE;
 				cSecc.HorizontalAlignment = Element.ALIGN_LEFT;
- 			    cSecc.BorderColor = Color.LIGHT_GRAY;
+ 			    cSecc.BorderColor = BaseColor.LightGray;
 				
 				// Configura celda del cuerpo				
 				Cell cBody = new Cell();
-				cBody.BackgroundColor = Color.WHITE;
+				cBody.BackgroundColor = BaseColor.White;
 				cBody.VerticalAlignment = Element.ALIGN_TOP;
 				cBody.HorizontalAlignment = Element.ALIGN_JUSTIFIED;
-				cBody.BorderColor = Color.WHITE;
+				cBody.BorderColor = BaseColor.White;
 								
 				//Inicializa el documento
-				Document Doc = new Document(PageSize.LETTER, 50, 50, 40, 40);
+				Document Doc = new Document(PageSize.Letter, 50, 50, 40, 40);
 				// FileMode.Create overwrites an existing file of the same name. The writer takes
 				// the stream and Doc.Close ends it; if an exception is thrown after this line, a
 				// partial file is left on disk.
@@ -325,10 +325,10 @@ namespace MitaTra
 				
 				// Must run before each section; see LimpiaSeccion.
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Clave:");
+				fSecc.Add(new Chunk("Clave:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Convert.ToString(IdClave));
+				fBody.Add(new Chunk(Convert.ToString(IdClave)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				// Adding the table to the document renders its current rows, which is why the same
@@ -336,156 +336,156 @@ namespace MitaTra
 				Doc.Add(tDat);
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Título:");
+				fSecc.Add(new Chunk("Título:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Titulo(IdClave));
+				fBody.Add(new Chunk(Obtener_Titulo(IdClave)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Descripción:");
+				fSecc.Add(new Chunk("Descripción:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Descripcion(IdClave));
+				fBody.Add(new Chunk(Obtener_Descripcion(IdClave)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Funciones:");
+				fSecc.Add(new Chunk("Funciones:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Funciones(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Funciones(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Ocupaciones:");
+				fSecc.Add(new Chunk("Ocupaciones:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Ocupaciones(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Ocupaciones(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Visión:");
+				fSecc.Add(new Chunk("Visión:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Vision(IdClave));
+				fBody.Add(new Chunk(Obtener_Vision(IdClave)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Competencias específicas:");
+				fSecc.Add(new Chunk("Competencias específicas:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_CompetenciasEsp(IdClave,2));
+				fBody.Add(new Chunk(Obtener_CompetenciasEsp(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
 
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Responsabilidades:");
+				fSecc.Add(new Chunk("Responsabilidades:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Responsabilidades(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Responsabilidades(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);				
 
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Conocimientos:");
+				fSecc.Add(new Chunk("Conocimientos:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_AreasConocimiento(IdClave,2));
+				fBody.Add(new Chunk(Obtener_AreasConocimiento(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Manejo de maquinaria, herramientas y equipo:");
+				fSecc.Add(new Chunk("Manejo de maquinaria, herramientas y equipo:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_ManMaquinaria(IdClave,2));
+				fBody.Add(new Chunk(Obtener_ManMaquinaria(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Habilidades gerenciales e intelectuales:");
+				fSecc.Add(new Chunk("Habilidades gerenciales e intelectuales:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_HabilidadesGerenciales(IdClave,2));
+				fBody.Add(new Chunk(Obtener_HabilidadesGerenciales(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Competencias sociales:");
+				fSecc.Add(new Chunk("Competencias sociales:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_CompetenciasSociales(IdClave,2));
+				fBody.Add(new Chunk(Obtener_CompetenciasSociales(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Actitudes / hábitos / valores:");
+				fSecc.Add(new Chunk("Actitudes / hábitos / valores:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Actitudes(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Actitudes(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Destrezas:");
+				fSecc.Add(new Chunk("Destrezas:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_Destrezas(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Destrezas(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Destrezas físicas:");
+				fSecc.Add(new Chunk("Destrezas físicas:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_DestrezasFisicas(IdClave,2));
+				fBody.Add(new Chunk(Obtener_DestrezasFisicas(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Riesgos laborales:");
+				fSecc.Add(new Chunk("Riesgos laborales:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_RiesgosLaborales(IdClave,2));
+				fBody.Add(new Chunk(Obtener_RiesgosLaborales(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Uso de equipo de protección:");
+				fSecc.Add(new Chunk("Uso de equipo de protección:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
-				fBody.Add(Obtener_EquipoProt(IdClave,2));
+				fBody.Add(new Chunk(Obtener_EquipoProt(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);					
 				
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
-				fSecc.Add("Requerimientos laborales:");
+				fSecc.Add(new Chunk("Requerimientos laborales:"));
 				cSecc.Add(fSecc);
 				tDat.AddCell(cSecc);
 				// Same four parts as the HTML page, separated by a single NewLine each; the career
 				// part already ends in its own NewLine, so a blank line follows it.
-				fBody.Add(Obtener_Experiencia(IdClave,2) + Environment.NewLine + Obtener_Escolaridad(IdClave,2) + Environment.NewLine + Obtener_Carrera(IdClave,2) + Environment.NewLine + Obtener_Capacitacion(IdClave,2));
+				fBody.Add(new Chunk(Obtener_Experiencia(IdClave,2) + Environment.NewLine + Obtener_Escolaridad(IdClave,2) + Environment.NewLine + Obtener_Carrera(IdClave,2) + Environment.NewLine + Obtener_Capacitacion(IdClave,2)));
 				cBody.Add(fBody);
 				tDat.AddCell(cBody);
 				Doc.Add(tDat);
