@@ -444,14 +444,14 @@ namespace MitaTra
 		private void gridResultados_CellClick(object sender, System.Windows.Forms.DataGridViewCellEventArgs e)
         {
             
-			// Header clicks and empty rows leave CurrentRow or its key cell null, so nothing
-			// opens.
-			if (gridResultados.CurrentRow != null && gridResultados.CurrentRow.Cells[0].Value != null) {
+			// The clicked cell, not the current one, decides: header clicks (row -1) and rows with
+			// no key open nothing.
+			if (e.RowIndex >= 0 && gridResultados.Rows[e.RowIndex].Cells[0].Value != null) {
 				// Column 2 opens the NOC comparison (mode 1) and column 3 the SOC comparison (mode
 				// 2); the column order set in InitializeComponent must match these indexes.
-				if(gridResultados.CurrentCell.ColumnIndex == 2 ) {
+				if(e.ColumnIndex == 2 ) {
 					string sGrupoUnitario;
-					sGrupoUnitario = gridResultados.CurrentRow.Cells[0].Value.ToString();
+					sGrupoUnitario = gridResultados.Rows[e.RowIndex].Cells[0].Value.ToString();
 					int iGrupoUnitario;
 					// The key cell holds the database value; going through ToString keeps the
 					// conversion independent of the provider's numeric type.
@@ -460,9 +460,9 @@ namespace MitaTra
 					frmComparaDetallle frmDependientes = new frmComparaDetallle( iGrupoUnitario, 1 );
 					frmDependientes.ShowDialog();
 				}
-				if(gridResultados.CurrentCell.ColumnIndex == 3) {
+				if(e.ColumnIndex == 3) {
 					string sGrupoUnitario;
-					sGrupoUnitario = gridResultados.CurrentRow.Cells[0].Value.ToString();
+					sGrupoUnitario = gridResultados.Rows[e.RowIndex].Cells[0].Value.ToString();
 					int iGrupoUnitario;
 					iGrupoUnitario = Convert.ToInt32(sGrupoUnitario);
 
