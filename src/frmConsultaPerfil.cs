@@ -807,6 +807,7 @@ namespace MitaTra
 				else
 				{
 					ResulCampo = ResulCampo + myDataReader["Funciones"].ToString().Replace("\n", "\r\n");
+					ResulCampo = ResulCampo.Replace("\r\r\n", "\r\n");
 					ResulCampo = ResulCampo + Environment.NewLine;
 				}
 			}					
