@@ -311,10 +311,11 @@ namespace MitaTra
 								
 				//Inicializa el documento
 				Document Doc = new Document(PageSize.Letter, 50, 50, 40, 40);
-				// FileMode.Create overwrites an existing file of the same name. The writer takes
-				// the stream and Doc.Close ends it; if an exception is thrown after this line, a
-				// partial file is left on disk.
-				PdfWriter.GetInstance(Doc, new FileStream(ArchivoSal, FileMode.Create, FileAccess.Write));      
+				// FileMode.Create overwrites an existing file of the same name. Doc.Close flushes
+				// the stream but does not end it, so it is closed after Doc.Close; if an exception
+				// is thrown after this line, a partial file is left on disk.
+				FileStream ArchivoPDF = new FileStream(ArchivoSal, FileMode.Create, FileAccess.Write);
+				PdfWriter.GetInstance(Doc, ArchivoPDF);      
 				Doc.Open();
 				// Letter width is 612 points; 612 minus the 50-point left and right margins leaves
 				// 512, so the header is scaled to fill exactly the text width and is 75 points
@@ -494,6 +495,7 @@ namespace MitaTra
 				// so the document ends with the requirements section.
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
 				Doc.Close();	
+				ArchivoPDF.Close();
 
 				}
 			catch (Exception e)
