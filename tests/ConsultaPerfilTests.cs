@@ -36,6 +36,7 @@ namespace MitaTra.Tests
 			StringBuilder contenido = new StringBuilder();
 			for (int pagina = 1; pagina <= lector.NumberOfPages; pagina++)
 				contenido.Append(Encoding.GetEncoding(1252).GetString(lector.GetPageContent(pagina)));
+			lector.Close();
 			return Regex.Matches(contenido.ToString(), @"\((.*)\)Tj").Cast<Match>().Select(m => m.Groups[1].Value).ToList();
 		}
 
