@@ -376,9 +376,16 @@ namespace MitaTra
 
 			if (bPorClave)
 			{
-				// Convert.ToInt32 throws FormatException on non-numeric input such as "12a"; the
-				// box limits length to 4 characters but not to digits.
-				cmd.Parameters.AddWithValue("?", Convert.ToInt32(txtClaveGU.Text.Trim()));
+				// The box limits length to 4 characters but not to digits, so a code that is not a
+				// number, such as "12a", is refused with a message and nothing is searched.
+				int iClave;
+				if (!int.TryParse(txtClaveGU.Text.Trim(), out iClave))
+				{
+					conn.Close();
+					MessageBox.Show("La clave de grupo unitario debe ser numérica");
+					return;
+				}
+				cmd.Parameters.AddWithValue("?", iClave);
 			}
 			else
 			{

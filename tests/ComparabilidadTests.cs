@@ -93,6 +93,31 @@ namespace MitaTra.Tests
 		}
 
 		[Fact]
+		public void BuscarPorClaveNoNumerica_AvisaYNoBusca()
+		{
+			Buscar("chofer", "");
+			form.muestraTab(0);
+			bool avisado = false;
+			Timer reloj = new Timer { Interval = 50 };
+			reloj.Tick += delegate
+			{
+				Form aviso = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f != form);
+				if (aviso == null)
+					return;
+				avisado = true;
+				aviso.Close();
+			};
+			reloj.Start();
+
+			List<string> resultados = Buscar("", "12a");
+			reloj.Dispose();
+
+			Assert.True(avisado);
+			Assert.Equal(2, resultados.Count);
+			Assert.Equal(0, Control<TabControl>("tabBusquedas").SelectedIndex);
+		}
+
+		[Fact]
 		public void Limpiar_VaciaAmbasCajasYDejaLosResultados()
 		{
 			Buscar("chofer", "");
