@@ -466,6 +466,8 @@ namespace MitaTra
 
 					frmComparaDetallle frmDependientes = new frmComparaDetallle( iGrupoUnitario, 1 );
 					frmDependientes.ShowDialog();
+					// A form shown with ShowDialog is not disposed when it closes.
+					frmDependientes.Dispose();
 				}
 				if(e.ColumnIndex == 3) {
 					string sGrupoUnitario;
@@ -475,6 +477,7 @@ namespace MitaTra
 
 					frmComparaDetallle frmDependientes = new frmComparaDetallle(iGrupoUnitario, 2);
 					frmDependientes.ShowDialog();
+					frmDependientes.Dispose();
 
             }
 			} else {
