@@ -221,11 +221,11 @@ namespace MitaTra
 					// handle even if Write throws, so the browser can open the file next.
 					try	 
 					{
-						// UnicodeEncoding.GetBytes gives UTF-16 little-endian bytes with no
-						// byte-order mark; GetByteCount gives the same length as the array, so the
-						// whole string is written.
-						UnicodeEncoding unicode = new UnicodeEncoding();
-						ArchivoOriginal.Write(unicode.GetBytes(sHTML), 0, unicode.GetByteCount(sHTML));
+						// The bytes are in iso-8859-1, the charset that the page's meta declares;
+						// GetByteCount gives the same length as the array, so the whole string is
+						// written.
+						Encoding iso = Encoding.GetEncoding("iso-8859-1");
+						ArchivoOriginal.Write(iso.GetBytes(sHTML), 0, iso.GetByteCount(sHTML));
 
 					}
 					finally

@@ -18,10 +18,13 @@ namespace MitaTra.Tests
 			Datos.Crear();
 		}
 
-		/// <summary>The body of each section of the page that CreaPerfilHTML wrote, by heading.</summary>
+		/// <summary>
+		/// The body of each section of the page that CreaPerfilHTML wrote, by heading, read in the
+		/// charset that the page declares.
+		/// </summary>
 		static Dictionary<string, string> Pagina()
 		{
-			string html = File.ReadAllText("c:\\wellavik_html\\reporte_perfil.html", Encoding.Unicode);
+			string html = File.ReadAllText("c:\\wellavik_html\\reporte_perfil.html", Encoding.GetEncoding("iso-8859-1"));
 			return Regex.Matches(html, "<strong>(.*?)</strong>.*?<font face=\"Tahoma\">(.*?)</font></td>", RegexOptions.Singleline)
 				.Cast<Match>().ToDictionary(m => m.Groups[1].Value, m => m.Groups[2].Value);
 		}
