@@ -263,10 +263,10 @@ namespace MitaTra
 		/// <summary>
 		/// Builds the PDF one section at a time. Each section is a one-column table holding a grey
 		/// heading cell and a white body cell. Every query uses Salida = 2 so line breaks come back
-		/// as Environment.NewLine. Any exception is caught and only written to the console, so the
-		/// caller cannot tell a failure from a success except by checking the output file.
+		/// as Environment.NewLine. Any exception is caught and written to the console, and false is
+		/// returned, so the caller can tell a failure from a success.
 		/// </summary>
-		public void CreaPerfilPDF(int IdClave, string ArchivoSal)
+		public bool CreaPerfilPDF(int IdClave, string ArchivoSal)
 		{
 
 			rutaImgs =  "c:/wellavik_html/imagenes/encabezadoPDF.jpg";
@@ -496,11 +496,13 @@ namespace MitaTra
 				LimpiaSeccion(tDat, fSecc, fBody, cSecc, cBody);
 				Doc.Close();	
 				ArchivoPDF.Close();
+				return true;
 
 				}
 			catch (Exception e)
 			{
 				Console.Write(e);
+				return false;
 			}
 		}
 		/// <summary>
@@ -1650,11 +1652,11 @@ namespace MitaTra
 				// open the file.
 				ArchivoPDFSal = ArchivoPDFSal.Replace(@"\", "/");
 				
-				CreaPerfilPDF(iClaveGU, ArchivoPDFSal);
+				bool bGuardado = CreaPerfilPDF(iClaveGU, ArchivoPDFSal);
 				
-				// CreaPerfilPDF reports no errors, so the existence of the file is the only
-				// success signal. The message and viewer are skipped when no file was created.
-				if (System.IO.File.Exists(ArchivoPDFSal))
+				// The message and viewer are skipped when CreaPerfilPDF failed, even if an earlier
+				// or partial file of that name is there, or when no file was created.
+				if (bGuardado && System.IO.File.Exists(ArchivoPDFSal))
 				{
 					System.Windows.Forms.MessageBox.Show ("El archivo fué guardado correctamente");
 					// Opens the PDF with whatever program the system associates with the .pdf

@@ -34,7 +34,7 @@ namespace MitaTra.Tests
 		{
 			string archivo = "perfil_ocupacional_" + clave + ".pdf";
 			File.Delete(archivo);
-			new frmConsultaPerfil(clave).CreaPerfilPDF(clave, archivo);
+			Assert.True(new frmConsultaPerfil(clave).CreaPerfilPDF(clave, archivo));
 			PdfReader lector = new PdfReader(archivo);
 			StringBuilder contenido = new StringBuilder();
 			for (int pagina = 1; pagina <= lector.NumberOfPages; pagina++)
@@ -100,6 +100,16 @@ namespace MitaTra.Tests
 				"Requerimientos laborales:", "EXPERIENCIA: Dos años", " ", "ESCOLARIDAD: Secundaria", " ", "CARRERA: Técnico", "Bachillerato", " ",
 				"CAPACITACIÓN: Curso A Curso B",
 			}, Pdf(1234));
+		}
+
+		[Fact]
+		public void CreaPerfilPDF_SiUnaConsultaFalla_NoDaElArchivoPorGuardado()
+		{
+			// The file is already made when the first query finds no database.
+			frmConsultaPerfil perfil = new frmConsultaPerfil(1234);
+			perfil.Cadena_Conexion = perfil.Cadena_Conexion.Replace("sincodb", "no_existe");
+
+			Assert.False(perfil.CreaPerfilPDF(1234, "fallido.pdf"));
 		}
 
 		[Fact]
