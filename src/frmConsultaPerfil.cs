@@ -812,6 +812,7 @@ namespace MitaTra
 				{
 					ResulCampo = ResulCampo + myDataReader["Funciones"].ToString().Replace("\n", "\r\n");
 					ResulCampo = ResulCampo.Replace("\r\r\n", "\r\n");
+					ResulCampo = ResulCampo.Replace("\r\r\n", "\r\n");
 					ResulCampo = ResulCampo + Environment.NewLine;
 				}
 			}					
