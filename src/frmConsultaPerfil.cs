@@ -1656,8 +1656,8 @@ namespace MitaTra
 				bool bGuardado = CreaPerfilPDF(iClaveGU, ArchivoPDFSal);
 				
 				// The message and viewer are skipped when CreaPerfilPDF failed, even if an earlier
-				// or partial file of that name is there, or when no file was created.
-				if (bGuardado && System.IO.File.Exists(ArchivoPDFSal))
+				// or partial file of that name is there.
+				if (bGuardado)
 				{
 					System.Windows.Forms.MessageBox.Show ("El archivo fué guardado correctamente");
 					// Opens the PDF with whatever program the system associates with the .pdf
