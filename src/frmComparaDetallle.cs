@@ -29,12 +29,12 @@ namespace MitaTra
 
         /// <summary>
         /// Reads the connection string before the form loads, because the Load handler queries with
-        /// it. An iTipo2 of 1 shows NOC; any other value shows SOC.
+        /// it. An iTipo of 1 shows NOC; any other value shows SOC.
         /// </summary>
-        public frmComparaDetallle(int iTipo, int iTipo2)
+        public frmComparaDetallle(int iGrupoUnitario, int iTipo)
         {
-            iTipoComparacion = iTipo;
-            iTipoTitulo = iTipo2;
+            iTipoComparacion = iGrupoUnitario;
+            iTipoTitulo = iTipo;
             Obtener_Cadena_Conexion();
             InitializeComponent();
         }
