@@ -1562,7 +1562,6 @@ namespace MitaTra
 			System.IO.Stream sDoc;
 			SaveFileDialog SaveFileDialog1 = new SaveFileDialog();  
 
-			UnicodeEncoding uniencoding = new UnicodeEncoding();
 			// The file is written as ASCII below, and ASCII encoding turns every non-ASCII
 			// character into '?'. Replacing these letters with named entities keeps them readable.
 			// Any other non-ASCII character, such as ¿ or °, still becomes '?'.
