@@ -63,7 +63,7 @@ namespace MitaTra
 
 		private void Obtener_Cadena_Conexion()
 		{
-			ConexionBD cConexion = new MitaTra.ConexionBD(); 
+			ConexionBD cConexion = new ConexionBD();
 			Cadena_Conexion = cConexion.Consulta_Str_Conexion();
 		}
 		/// <summary>
@@ -1647,7 +1647,7 @@ namespace MitaTra
 			SaveFileDialog1.FileName = "perfil_ocupacional_" + iClaveGU + ".pdf";
 			if (SaveFileDialog1.ShowDialog() == DialogResult.OK)
 			{
-				ArchivoPDFSal = SaveFileDialog1.FileName.ToString();
+				ArchivoPDFSal = SaveFileDialog1.FileName;
 				// Backslashes are changed to forward slashes before the path is used to create and
 				// open the file.
 				ArchivoPDFSal = ArchivoPDFSal.Replace(@"\", "/");
