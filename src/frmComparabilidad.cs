@@ -423,8 +423,7 @@ namespace MitaTra
 			rsDatos.Close();
 			conn.Close();
 
-			// Index 1 is the results tab; index 0 is the search tab.
-			tabBusquedas.SelectTab(1);
+			tabBusquedas.SelectTab(tabPageResultados);
 		}
 
 		/// <summary>
